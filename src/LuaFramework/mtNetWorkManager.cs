@@ -32,6 +32,13 @@ namespace LuaFramework
                         PbRequest req = request as PbRequest;
                         if (req == null)
                             return;
+                        // The mirror of Send: with the cipher on, id and body are decrypted first.
+                        if (em.returnisopen == 1)
+                        {
+                            int id = req.Value.id;
+                            req.Value.msg = em.Decrypt(ref id, req.Value.msg);
+                            req.Value.id = (ushort)id;
+                        }
                         req.SendToLua();
                     };
                     setting.events.read = (handler, len) =>
