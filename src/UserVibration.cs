@@ -8,7 +8,7 @@ public class UserVibration : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Android only: reaches the current activity through the UnityPlayer class.
-		AndroidJavaClass jc = new AndroidJavaClass("com.unity.player.UnityPlayer");
+		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		int num = jo.Call<int>("MAX",1,2);
 	}

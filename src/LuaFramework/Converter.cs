@@ -59,7 +59,9 @@ namespace LuaFramework
             bool isLe = BitConverter.IsLittleEndian;
             if (isLe)
             {
-                return (float)Converter.swapByteOrder((int)value);
+                byte[] bytes = BitConverter.GetBytes(value);
+                Array.Reverse(bytes);
+                return BitConverter.ToSingle(bytes, 0);
             }
             return value;
         }
