@@ -40,6 +40,7 @@ end
 function Test.sdk(sdk)
     sdk:downloadresult('pack-2.zip')
     sdk:SDKPay('10', 'gold', 6, 'Gold', 's1', 'c1', 'o1', 'cb', 60)
+    sdk:doVibrator(100, 50, 100, 50, 2)
     return sdk:IsCorrect()
 end
 ";
@@ -118,7 +119,25 @@ end
         Assert.True(GameManager.DownSuccess);
         Assert.Equal("close", GameObject.Find("WebViewDemo").GetComponent<Text>().text);
         Assert.Contains("sdkpay(\"10\", \"gold\"", calls);
+        Assert.Contains("dovibrator(100, 50, 100, 50, 2)", calls);
         // Billing answers unpaid: no order or payment comes back to the game.
         Assert.DoesNotContain("onCharge", output.ToString());
+
+        // An order id, when the platform reports one, goes to analytics with SDKPay's values.
+        output = new StringWriter();
+        Console.SetOut(output);
+        TestGame.Get<SDKManager>().payorderid("o-1");
+        Console.SetOut(console);
+        Assert.Contains("OnChargeRequest(orderId=o-1, iapId=gold, currencyAmount=6, currencyType=CNY, virtualCurrencyAmount=60", output.ToString());
+    }
+
+    [Fact]
+    public void VibrationStartReachesTheActivity()
+    {
+        AndroidDevice.Reset();
+        TestGame.Start(MainLua);
+        ExampleScene.Game.AddComponent<UserVibration>();
+        TestGame.Frames(1);
+        Assert.Contains("MAX(1, 2)", string.Join("\n", AndroidDevice.calls));
     }
 }

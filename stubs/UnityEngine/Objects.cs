@@ -65,25 +65,15 @@ namespace UnityEngine
         public override string ToString() => destroyed ? "null" : name + " (" + GetType().FullName + ")";
 
         /// <summary>
-        /// Copies an object. A GameObject (or the object of a given component) is copied deeply: its
+        /// Copies a GameObject (or the object of a given component) deeply: its
         /// children and components come along, components member-wise with their links re-pointed
         /// into the copy. The copy is named "name(Clone)", sits at the root with the original's world
         /// pose, and its behaviours get Start on the next EngineLoop.Step.
         /// </summary>
         public static T Instantiate<T>(T original) where T : Object
         {
-            if (IsNull(original))
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             Component part = original as Component;
             GameObject source = part != null ? part.gameObject : original as GameObject;
-            if (source is null)
-            {
-                Object plain = (Object)((Object)original).MemberwiseClone();
-                plain.name = original.name + "(Clone)";
-                return (T)plain;
-            }
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject root = source.CloneTree(map);
             root.name = source.name + "(Clone)";
@@ -145,11 +135,6 @@ namespace UnityEngine
                 return;
             }
             Component part = obj as Component;
-            if (part is Transform)
-            {
-                Debug.LogError("Destroying the transform component is not permitted. Destroy the GameObject instead.");
-                return;
-            }
             if (part != null && !(part.gameObject is null))
             {
                 part.gameObject.components.Remove(part);
@@ -454,14 +439,6 @@ namespace UnityEngine
         /// <summary>Moves the transform under a new parent (null for the root), keeping its world pose.</summary>
         public void SetParent(Transform newParent)
         {
-            for (Transform up = newParent; !(up is null); up = up.parentTransform)
-            {
-                if (ReferenceEquals(up, this))
-                {
-                    Debug.LogError("Cannot make " + name + " a child of itself.");
-                    return;
-                }
-            }
             Vector3 worldPosition = position;
             Quaternion worldRotation = rotation;
             AttachKeepingLocal(newParent);
