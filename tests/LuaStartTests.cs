@@ -13,14 +13,14 @@ public class LuaStartTests
 Test = {}
 function Main() started = true end
 
-function Test.bridge(sdk)
+function Test.bridge(sdk, same)
     local m = P2PChatMsg.New()
     m.name = 'ann'
     m.userID = 7
     local r = ImChannelLoginResp.New({result = 3, msg = 'full'})
     local okNew, errNew = pcall(function() return P2PChatMsg.New(1) end)
     local okSet, errSet = pcall(function() m.userID = 'seven' end)
-    return started, m.name, m.userID, r.result, r.msg, sdk:GetMainVer(), okNew, errNew, okSet, errSet
+    return started, m.name, m.userID, r.result, r.msg, sdk:GetMainVer(), okNew, errNew, okSet, errSet, sdk == same
 end
 
 function Test.addEvent(tm, ev)
@@ -50,7 +50,8 @@ end
     {
         Application.version = "2.15.3";
         TestGame.Start(MainLua);
-        object[] r = Util.CallMethod("Test", "bridge", TestGame.Get<SDKManager>());
+        SDKManager sdk = TestGame.Get<SDKManager>();
+        object[] r = Util.CallMethod("Test", "bridge", sdk, sdk);
         Assert.Equal(true, r[0]);
         Assert.Equal("ann", r[1]);
         Assert.Equal(7.0, r[2]);
@@ -61,6 +62,8 @@ end
         Assert.Contains("invalid arguments to ctor method: P2PChatMsg.New", (string)r[7]);
         Assert.Equal(false, r[8]);
         Assert.Contains("number expected", (string)r[9]);
+        // Two userdata of one manager are equal through the wrap's __eq.
+        Assert.Equal(true, r[10]);
         Assert.Null(Util.CallMethod("Test", "missing"));
         Assert.Null(Util.CallMethod("NoModule", "bridge"));
     }
