@@ -411,6 +411,11 @@ public class ArrowNum : MonoBehaviour
                         }
                     }
                 }
+                else
+                {
+                    // A miss (ground, wall, any collider not tagged "targetCam") ends the shot at once.
+                    resetFight();
+                }
             }
             else if (!isposi) //人物登录
             {
@@ -787,7 +792,7 @@ public class ArrowNum : MonoBehaviour
         //随机决定显示哪个镜头
         System.Random random = new System.Random();
         //生成10以内随机数
-        int randomNum = random.Next(0, 9);
+        int randomNum = random.Next(0, 10);
 
         if (slowMotion)
         {

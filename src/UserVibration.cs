@@ -11,6 +11,8 @@ public class UserVibration : MonoBehaviour {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		int num = jo.Call<int>("MAX",1,2);
+		jo.Dispose();
+		jc.Dispose();
 	}
 		
 	// Update is called once per frame

@@ -48,17 +48,15 @@ function Test.props() return {level = 3, map = 'forest'} end
     }
 
     [Fact]
-    public void LoginBeforeInitIsRetriedUntilItSucceeds()
+    public void LoginBeforeInitIsTriedThreeTimesThenLeft()
     {
         TestGame.Start(MainLua);
         Login();
-        TestGame.Frames(3);
-        Assert.StartsWith("login 1,login 1", Log());
-        Assert.DoesNotContain("channel", Log());
+        TestGame.Frames(8);
+        Assert.Equal("login 1,login 1,login 1", Log());
         UserInput.YaYaYunInit(1);
+        Login();
         TestGame.Until(() => Log().EndsWith("login 0,channel 0"));
-        TestGame.Frames(3);
-        Assert.EndsWith("login 0,channel 0", Log());
     }
 
     [Fact]

@@ -58,6 +58,18 @@ function Test.swipes() return table.concat(swipes, ',') end
     }
 
     [Fact]
+    public void AMissOnTheGroundResets()
+    {
+        TestGame.Start(MainLua);
+        Hold(60);
+        TestGame.Frames(5);
+        GameObject ground = new GameObject("ground");
+        GameObject.Find("MainCamera/paonan/jian1").SendMessage("OnTriggerEnter", ground.AddComponent<CapsuleCollider>());
+        TestGame.Until(() => MainCamera.enabled);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
     public void AnEarlyReleaseShootsNothing()
     {
         TestGame.Start(MainLua);

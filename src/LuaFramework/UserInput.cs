@@ -31,6 +31,7 @@ namespace LuaFramework {
         public static float slider_time;  //每次滑动过程时长计时
         public static string Guid;        //丫丫云guid
         public static uint yayayunAppId;   //丫丫云appID
+        const int MaxLoginAttempts = 3;    //丫丫云登录失败时最多尝试的次数
         public static LuaFunction ListenerP2PMessageNotify = null;  //P2P消息通知监听回调
         public static LuaFunction ListenerChannelMessageNotify = null;    //公聊消息监听回调
         public static LuaFunction ListenerAudioVolume = null;                         //频道语音音量监听回调
@@ -158,10 +159,11 @@ namespace LuaFramework {
             }
             else
             {
-                // Release re-arms origin capture for the next press.
+                // Release re-arms origin capture and restarts the timer for the next press.
                 if (!oneDown)
                 {
                     oneDown = true;
+                    slider_time = 0;
                 }
             }
         }
@@ -357,12 +359,12 @@ namespace LuaFramework {
             try
             {
                 yayayunAppId = appId;                   
-                 // An exception is logged and 0 is returned in place of the SDK result.
+                 // An exception is logged and reported as 1.
                  int result = MonoSingleton<YunVaImSDK>.instance.YunVa_Init(0u, appId, Application.persistentDataPath, false, false);
                 print("丫丫云初始化结果为" + result);
                 return result;
             }
-            catch (Exception e) { Debug.Log(e); return 0; }
+            catch (Exception e) { Debug.Log(e); return 1; }
         }
         /// <summary>
         /// 用于用户绑定应用账户体系与丫丫语音系统，支持同时带过来区服ID。并且可进入频道
@@ -371,7 +373,8 @@ namespace LuaFramework {
         /// <param name="guid">用户Id</param>
         /// <param name="afterlogin">登录回调;</param>
         /// <param name="afterloginchannel">频道登录回调</param>
-        public static void YaYaYunLogin(string nickname, string guid, LuaFunction afterlogin, LuaFunction afterloginchannel, string serverId)
+        /// <param name="attempt">第几次尝试，失败时重试到MaxLoginAttempts为止</param>
+        public static void YaYaYunLogin(string nickname, string guid, LuaFunction afterlogin, LuaFunction afterloginchannel, string serverId, int attempt = 1)
         {
             try
             {
@@ -386,8 +389,9 @@ namespace LuaFramework {
                 string[] channellist = new string[] { "All", "Part" };
                 MonoSingleton <YunVaImSDK>.instance.YunVaOnLogin(des,serverId,channellist , 0, (ImThirdLoginResp data) =>    //加载丫丫云登录接口
                 {
-                    // A failed login is issued again with the same arguments, and the failed
-                    // response is still passed to afterlogin, so Lua sees one call per attempt.
+                    // A failed login is issued again with the same arguments, up to MaxLoginAttempts
+                    // attempts in all, and the failed response is still passed to afterlogin, so Lua
+                    // sees one call per attempt.
                     if (data.result == 0)   //如果登录成功
                     {
                         Debug.Log("丫丫云登录成功");
@@ -395,7 +399,7 @@ namespace LuaFramework {
                     else    //如果登录失败
                     {
                         Debug.Log("丫丫云登录失败");
-                         YaYaYunLogin(nickname, guid, afterlogin, afterloginchannel, serverId);
+                         if (attempt < MaxLoginAttempts) YaYaYunLogin(nickname, guid, afterlogin, afterloginchannel, serverId, attempt + 1);
                     }
                     afterlogin.Call(data);
                 }
@@ -403,7 +407,7 @@ namespace LuaFramework {
                 , (YunvaIM.ImChannelLoginResp data1) =>
                 {
                     // Same rule for the channel login: each failure issues the whole login again
-                    // and still reaches afterloginchannel.
+                    // while attempts remain, and still reaches afterloginchannel.
                     if (data1.result == 0)   //如果登录成功
                     {
                         Debug.Log("丫丫云频道登录成功");
@@ -411,7 +415,7 @@ namespace LuaFramework {
                     else    //如果登录失败
                     {
                         Debug.Log("丫丫云频道登录失败");
-                         YaYaYunLogin(nickname, guid, afterlogin, afterloginchannel, serverId);
+                         if (attempt < MaxLoginAttempts) YaYaYunLogin(nickname, guid, afterlogin, afterloginchannel, serverId, attempt + 1);
                     }
                     afterloginchannel.Call(data1);
                 });
@@ -609,9 +613,8 @@ namespace LuaFramework {
         {
             try
             {
-                // Only null falls back to a new timestamped .amr in persistentDataPath; an empty
-                // targetPath is passed on as is.
-                string path = targetPath ?? string.Format("{0}/{1}.amr", Application.persistentDataPath, DateTime.Now.ToFileTime());
+                // A null or empty targetPath falls back to a new timestamped .amr in persistentDataPath.
+                string path = !string.IsNullOrEmpty(targetPath) ? targetPath : string.Format("{0}/{1}.amr", Application.persistentDataPath, DateTime.Now.ToFileTime());
                 MonoSingleton<YunVaImSDK>.instance.DownLoadFileRequest(url, path, fileId, (YunvaIM.ImDownLoadFileResp data) =>
                 {
                     afterDownLoad.Call(data);
