@@ -392,7 +392,7 @@ public class ArrowNum : MonoBehaviour
                     arrow.transform.SetParent(triggerObj.transform);
                     Transform Barrow = arrow.transform.FindChild("R_DLRB_jian/Bone_jiantou");
 
-                    reverseArrrow(triggerObj.transform, Barrow.transform, arrow.transform, dir1);
+                    reverseArrow(triggerObj.transform, Barrow.transform, arrow.transform, dir1);
 
                     timenum1 = timenum1 + Time.deltaTime;
                     // The 0.05 s offset is also added in HitTargetTime and in the reset check, so
@@ -441,15 +441,14 @@ public class ArrowNum : MonoBehaviour
     /// <returns></returns>
     private float bezier3(float a, float b, float c, float d, float t)
     {
-        float num1 = 1f - t;
-        float P0 = num1 * num1;
-        float P1 = num1 * num1 * num1;
-        float P2 = t * t;
-        float P3 = t * t * t;
-        // Cubic Bezier with P0/P1 names swapped: P1 holds (1-t)^3 and P0 holds (1-t)^2, so the
-        // terms are a(1-t)^3 + 3b(1-t)^2 t + 3c(1-t) t^2 + d t^3. At t=0 the result is a, at t=1
-        // it is d.
-        return (float)(a * P1 + 3.0 * b * P0 * t + 3.0 * c * num1 * P2 + d * P3);
+        float u = 1f - t;
+        float u2 = u * u;
+        float u3 = u * u * u;
+        float t2 = t * t;
+        float t3 = t * t * t;
+        // Cubic Bezier: a(1-t)^3 + 3b(1-t)^2 t + 3c(1-t) t^2 + d t^3. At t=0 the result is a, at
+        // t=1 it is d.
+        return (float)(a * u3 + 3.0 * b * u2 * t + 3.0 * c * u * t2 + d * t3);
     }
 
     /// <summary>
@@ -873,7 +872,7 @@ public class ArrowNum : MonoBehaviour
     #endregion
 
     #region 箭尖头水平向下(arrowTrigger为false走该方法)
-    private void reverseArrrow(Transform target, Transform arrowSharp, Transform theArrow, Vector3 dir1)
+    private void reverseArrow(Transform target, Transform arrowSharp, Transform theArrow, Vector3 dir1)
     {
         // Only while the arrow sits at or below -0.1 local y under the hit target is it pushed
         // further along its flight direction, 0.1 per step.

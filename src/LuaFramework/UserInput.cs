@@ -39,7 +39,7 @@ namespace LuaFramework {
         public static LuaFunction ListenerNetStateNotify = null;            //网络状态变更监听回调
         public static LuaFunction ListenerReconnectNotify = null;          //重连监听的回调
         public static LuaFunction ListenerPrivateMsgNotify = null;         //私聊推送监听的回调
-        void Awark()
+        void Awake()
         {
         }
         // Use this for initialization
@@ -154,7 +154,7 @@ namespace LuaFramework {
                 }
                 //滑动事件相应
                 SliderEvent();
-                TouchMoveEventEvent();
+                TouchMoveEvent();
 
             }
             else
@@ -232,7 +232,7 @@ namespace LuaFramework {
             }
         }
         //触摸滑动持续调用的时间
-        void TouchMoveEventEvent()
+        void TouchMoveEvent()
         {
             Vector2 slideVec = (newPosi - oldPosi);
             object[] param = { slideVec.x, slideVec.y };
@@ -445,10 +445,10 @@ namespace LuaFramework {
         /// <summary>
         /// 结束（上传）录音消息
         /// </summary>
-        /// <param name="afterEndRrcord">录音返回回调</param>
+        /// <param name="afterEndRecord">录音返回回调</param>
         /// <param name="afterUpLoad">上传返回回调</param>
         /// <param name="afterYuYinShiBie">语言识别回调</param>
-        public static void YaYaYunEndRecord(LuaFunction afterEndRrcord, LuaFunction afterUpLoad, LuaFunction afterYuYinShiBie)
+        public static void YaYaYunEndRecord(LuaFunction afterEndRecord, LuaFunction afterUpLoad, LuaFunction afterYuYinShiBie)
         {
             try
             {
@@ -464,7 +464,7 @@ namespace LuaFramework {
                     }
 
                     // Lua gets the stop response whether or not the recording succeeded.
-                    afterEndRrcord.Call(data);
+                    afterEndRecord.Call(data);
                 }
 
                 , (YunvaIM.ImUploadFileResp data2) =>
@@ -1013,7 +1013,7 @@ namespace LuaFramework {
         /// 鼠标的拖拽事件，此区域仅做鼠标滑动事件获取，因为不存在鼠标这种事物
         /// </summary>
         /// <returns></returns>
-        private bool clikeEvent()
+        private bool clickEvent()
         {
             if (Input.GetMouseButton(0))
             {
