@@ -486,9 +486,6 @@ public class ArrowNum : MonoBehaviour
         // Stop then Play restarts the burst even if it is still playing from an earlier hit.
         baozha.GetComponent<ParticleSystem>().Stop();
         baozha.GetComponent<ParticleSystem>().Play();
-
-        //判断哪边是上，哪边是下
-        Vector3 normalDir = Vector3.Normalize(arrow.transform.position - moveCameraObj.transform.position);
     }
     #endregion
 
@@ -507,7 +504,7 @@ public class ArrowNum : MonoBehaviour
 
 
         //箭矢命中后的位置
-        Vector3 targetDir = new Vector3(arrow.transform.position.x, arrow.transform.position.y, arrow.transform.position.z);
+        Vector3 targetDir = arrow.transform.position;
         //计算镜头最终的位置
         camera2Origin1 = rota * new Vector3(-2, 0, 0) + targetDir;
         //z方向的数值不是箭命中点的数值,所以将它改成箭命中点的数值
@@ -606,9 +603,6 @@ public class ArrowNum : MonoBehaviour
 
         Transform Barrow = arrow.transform.FindChild("R_DLRB_jian/Bone_jiantou");
 
-        //当前镜头要偏移到的角度
-        Quaternion rota = Quaternion.LookRotation(Barrow.position - moveCameraObj.transform.position);
-
         // After a hit, the chase speed switches to 0.07 and flight-follow stops. justSpeedlerp
         // takes over in CamMove.
         if (!arrowTrigger)
@@ -655,13 +649,12 @@ public class ArrowNum : MonoBehaviour
 
         }
 
-        // The sine goes through a string and float.Parse, so it depends on the current culture's
-        // decimal format. camerax is 0 unless pitch is above 300 degrees, so only upward aim
-        // (pitch mapped to -60..0) moves Ystep.
-        Ystep = Ystep + count * float.Parse(System.Math.Sin((camerax) * System.Math.PI / 180).ToString()) * Yexcursio;
+        // camerax is 0 unless pitch is above 300 degrees, so only upward aim (pitch mapped to
+        // -60..0) moves Ystep.
+        Ystep = Ystep + count * (float)System.Math.Sin(camerax * System.Math.PI / 180) * Yexcursio;
         // Yaw 90 is the facing set in resetFight, so sin(yaw-90) is 0 when aiming straight,
         // positive to the right and negative to the left. Example: yaw 100 gives sin(10°)≈0.17.
-        Zstep = Zstep + count * float.Parse(System.Math.Sin((camObj.transform.eulerAngles.y - 90) * System.Math.PI / 180).ToString()) * Zexcursio;
+        Zstep = Zstep + count * (float)System.Math.Sin((camObj.transform.eulerAngles.y - 90) * System.Math.PI / 180) * Zexcursio;
 
         //设置镜头位置，沿箭的方向移动
         moveCameraObj.transform.Translate(dir1 * speedlerp * count, Space.World);
@@ -796,17 +789,17 @@ public class ArrowNum : MonoBehaviour
         if (slowMotion)
         {
 
-            moveCameraObj.transform.localPosition = new Vector3(slowcam.x, slowcam.y, slowcam.z);
+            moveCameraObj.transform.localPosition = slowcam;
             moveCameraObj.transform.localRotation = Quaternion.Euler(slowcamRota.x, slowcamRota.y, slowcamRota.z);
         }
         else if (randomNum < moveRandom)
         {
-            moveCameraObj.transform.localPosition = new Vector3(movecam2.x, movecam2.y, movecam2.z);
+            moveCameraObj.transform.localPosition = movecam2;
             moveCameraObj.transform.localRotation = Quaternion.Euler(movecam2Rota.x, movecam2Rota.y, movecam2Rota.z);
         }
         else
         {
-            moveCameraObj.transform.localPosition = new Vector3(movecam.x, movecam.y, movecam.z);
+            moveCameraObj.transform.localPosition = movecam;
             moveCameraObj.transform.localRotation = Quaternion.Euler(movecamRota.x, movecamRota.y, movecamRota.z);
         }
 
@@ -837,10 +830,10 @@ public class ArrowNum : MonoBehaviour
 
         // The arrow starts at the main camera position, and dir1 points from there to the aiming
         // bone, matching the debug ray.
-        arrow.transform.position = new Vector3(camObj.transform.position.x, camObj.transform.position.y, camObj.transform.position.z);
+        arrow.transform.position = camObj.transform.position;
         arrow.transform.localRotation = Quaternion.Euler(-2.025f, 0, 0); // 方向
 
-        arrowoldPos = new Vector3(camObj.transform.position.x, camObj.transform.position.y, camObj.transform.position.z); // 箭起始位置
+        arrowoldPos = camObj.transform.position; // 箭起始位置
         dir1 = (Vector3.Normalize(miaozhunqiu.transform.position - camObj.transform.position));
     }
     #endregion

@@ -47,8 +47,8 @@ public class ProtoBufMsg
     {
         // The 2-byte length field comes on top of lenght, so lenght 8 gives a 10-byte frame.
         byte[] array = new byte[lenght + 2];
-        Buffer.BlockCopy((BitConverter.GetBytes(lenght)), 0, array, 0, 2);
-        Buffer.BlockCopy((BitConverter.GetBytes(id)), 0, array, 2, 2);
+        Buffer.BlockCopy(BitConverter.GetBytes(lenght), 0, array, 0, 2);
+        Buffer.BlockCopy(BitConverter.GetBytes(id), 0, array, 2, 2);
         Buffer.BlockCopy(msg, 0, array, 4, msg.Length);
         // The message is cleared after serializing, so a second call sends an empty body.
         Reset();
@@ -62,7 +62,7 @@ public class ProtoBufMsg
     {
 
         LuaByteBuffer ub = new LuaByteBuffer(msg);
-        LuaFramework.Util.CallMethod("mtNetWork", "OnSocket", id, ub); ;
+        LuaFramework.Util.CallMethod("mtNetWork", "OnSocket", id, ub);
         Reset();
     }
     public void Reset()

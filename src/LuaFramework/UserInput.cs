@@ -116,13 +116,11 @@ namespace LuaFramework {
                         // Only the first touch is read; other fingers are ignored.
                         if (Input.touchCount > 0)
             {
-                Vector2 pos = Input.GetTouch(0).position;
-                return pos;
+                return Input.GetTouch(0).position;
             }
             else
             {
-                Vector2 pos = new Vector2(0f,0f);
-                return pos;
+                return new Vector2(0f,0f);
             }
         }
         //监听Update
@@ -176,7 +174,7 @@ namespace LuaFramework {
             // Straight-line distance from the press point to the current point, e.g. 500 for a
             // (300, 400) move. After the two divisions below, (x, y) is a unit vector, so x alone
             // is the cosine of the angle to the +x axis.
-            float margin = (float)Math.Sqrt((double)(x * x + y * y));  //滑动的长度
+            float margin = (float)Math.Sqrt(x * x + y * y);  //滑动的长度
 
             //方向单位向量
             x = x / margin;
@@ -192,11 +190,11 @@ namespace LuaFramework {
             // swipe gives -π.
             if (y > 0)
             {
-                jiajiao = (float)Math.Acos((double)x);
+                jiajiao = (float)Math.Acos(x);
             }
             else
             {
-                jiajiao = -(float)Math.Acos((double)x);
+                jiajiao = -(float)Math.Acos(x);
             }
             // Radians to degrees. Example: a swipe from (100, 200) to (400, 600) is (300, 400)
             // with length 500 and unit (0.6, 0.8). acos 0.6 ≈ 0.927 rad ≈ 53.1°, which falls in
@@ -727,7 +725,7 @@ namespace LuaFramework {
         public static int YaYaYaYunSendPravateAudio(string guid, string filePath, int audioTime, string SpeechText, string expand, string flag, LuaFunction afterSendPravateAudio) {
             try
             {
-                int result = MonoSingleton<YunVaImSDK>.instance.SendP2PVoiceMessage(guid, filePath, int.Parse(audioTime.ToString()), SpeechText, (YunvaIM.ImChatFriendResp data) =>
+                int result = MonoSingleton<YunVaImSDK>.instance.SendP2PVoiceMessage(guid, filePath, audioTime, SpeechText, (YunvaIM.ImChatFriendResp data) =>
                 {
                     afterSendPravateAudio.Call(data);
                 }, flag, expand);
@@ -750,7 +748,7 @@ namespace LuaFramework {
         {
             try
             {
-                MonoSingleton<YunVaImSDK>.instance.SendP2PVoiceMessage(yunwaId, filePath, int.Parse(audioTime.ToString()), SpeechText, (YunvaIM.ImChatFriendResp data) =>
+                MonoSingleton<YunVaImSDK>.instance.SendP2PVoiceMessage(yunwaId, filePath, audioTime, SpeechText, (YunvaIM.ImChatFriendResp data) =>
                 {
                     afterSendPravateAudio.Call(data);
                 }, flag, expand);
@@ -805,7 +803,7 @@ namespace LuaFramework {
         public static int YaYaYaYunSendChannelAudio(LuaFunction afterSendChannelAudio, string voicePath, int audioTime, string SpeechText, string expand, string flag) {
             try
             {
-                int result = MonoSingleton<YunVaImSDK>.instance.SendChannelVoiceMessage(voicePath, int.Parse(audioTime.ToString()), "All", SpeechText, (YunvaIM.ImChannelSendMsgResp data) =>
+                int result = MonoSingleton<YunVaImSDK>.instance.SendChannelVoiceMessage(voicePath, audioTime, "All", SpeechText, (YunvaIM.ImChannelSendMsgResp data) =>
                 {
                     afterSendChannelAudio.Call(data);
                 }, expand, flag);
@@ -828,7 +826,7 @@ namespace LuaFramework {
             {
                 // Same as the channel voice send, but to the caller's wildCard and with an empty
                 // flag.
-                int result = MonoSingleton<YunVaImSDK>.instance.SendChannelVoiceMessage(voicePath, int.Parse(audioTime.ToString()), wildCard, SpeechText, (YunvaIM.ImChannelSendMsgResp data) =>
+                int result = MonoSingleton<YunVaImSDK>.instance.SendChannelVoiceMessage(voicePath, audioTime, wildCard, SpeechText, (YunvaIM.ImChannelSendMsgResp data) =>
                 {
                     afterSendChannelAudio.Call(data);
                 }, expand, string.Empty);
@@ -911,7 +909,6 @@ namespace LuaFramework {
         public static void OnChannelMsgPushNotify(object data) {
             try
             {
-                ImChannelPushMsgNotify mydata = data as ImChannelPushMsgNotify;  //把object类型转换成频道消息通知类型
                 ListenerPushMsg.Call(data);
             }
             catch (Exception e) { Debug.Log(e); }

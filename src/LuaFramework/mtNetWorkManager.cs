@@ -79,7 +79,7 @@ namespace LuaFramework
            // Ids 0 and 2 replace the send key before this message is built.
            if (id == 2 || id == 0)
             {
-                em.e. sendKey = em.getintarr(2);
+                em.e.sendKey = em.getintarr(2);
             }
             PbRequest request = new PbRequest();
             // Same length rule as ParseValue: 2-byte id plus body.
