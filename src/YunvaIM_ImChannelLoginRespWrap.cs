@@ -12,12 +12,12 @@ public class YunvaIM_ImChannelLoginRespWrap
 		// Giving YunvaMsgBase as the base lets scripts reach base members through this type. Every
 		// RegFunction and RegVar must sit between BeginClass and EndClass.
 		L.BeginClass(typeof(YunvaIM.ImChannelLoginResp), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImChannelLoginResp));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("result", new LuaCSFunction(get_result), new LuaCSFunction(set_result));
-		L.RegVar("msg", new LuaCSFunction(get_msg), new LuaCSFunction(set_msg));
-		L.RegVar("wildCard", new LuaCSFunction(get_wildCard), new LuaCSFunction(set_wildCard));
-		L.RegVar("announcement", new LuaCSFunction(get_announcement), new LuaCSFunction(set_announcement));
+		L.RegFunction("New", _CreateYunvaIM_ImChannelLoginResp);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("result", get_result, set_result);
+		L.RegVar("msg", get_msg, set_msg);
+		L.RegVar("wildCard", get_wildCard, set_wildCard);
+		L.RegVar("announcement", get_announcement, set_announcement);
 		L.EndClass();
 	}
 

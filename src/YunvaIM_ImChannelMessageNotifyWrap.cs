@@ -12,19 +12,19 @@ public class YunvaIM_ImChannelMessageNotifyWrap
 		// YunvaMsgBase is registered as the base, so scripts can use base members on this type.
 		// All RegVar calls must come before EndClass.
 		L.BeginClass(typeof(YunvaIM.ImChannelMessageNotify), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImChannelMessageNotify));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("userId", new LuaCSFunction(get_userId), new LuaCSFunction(set_userId));
-		L.RegVar("messageBody", new LuaCSFunction(get_messageBody), new LuaCSFunction(set_messageBody));
-		L.RegVar("nickname", new LuaCSFunction(get_nickname), new LuaCSFunction(set_nickname));
-		L.RegVar("ext1", new LuaCSFunction(get_ext1), new LuaCSFunction(set_ext1));
-		L.RegVar("ext2", new LuaCSFunction(get_ext2), new LuaCSFunction(set_ext2));
-		L.RegVar("channel", new LuaCSFunction(get_channel), new LuaCSFunction(set_channel));
-		L.RegVar("wildcard", new LuaCSFunction(get_wildcard), new LuaCSFunction(set_wildcard));
-		L.RegVar("messageType", new LuaCSFunction(get_messageType), new LuaCSFunction(set_messageType));
-		L.RegVar("voiceDuration", new LuaCSFunction(get_voiceDuration), new LuaCSFunction(set_voiceDuration));
-		L.RegVar("attach", new LuaCSFunction(get_attach), new LuaCSFunction(set_attach));
-		L.RegVar("shield", new LuaCSFunction(get_shield), new LuaCSFunction(set_shield));
+		L.RegFunction("New", _CreateYunvaIM_ImChannelMessageNotify);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("userId", get_userId, set_userId);
+		L.RegVar("messageBody", get_messageBody, set_messageBody);
+		L.RegVar("nickname", get_nickname, set_nickname);
+		L.RegVar("ext1", get_ext1, set_ext1);
+		L.RegVar("ext2", get_ext2, set_ext2);
+		L.RegVar("channel", get_channel, set_channel);
+		L.RegVar("wildcard", get_wildcard, set_wildcard);
+		L.RegVar("messageType", get_messageType, set_messageType);
+		L.RegVar("voiceDuration", get_voiceDuration, set_voiceDuration);
+		L.RegVar("attach", get_attach, set_attach);
+		L.RegVar("shield", get_shield, set_shield);
 		L.EndClass();
 	}
 

@@ -13,13 +13,13 @@ public class YunvaIM_ImChannelMotifyRespWrap
 		// Naming YunvaMsgBase as the base lets Lua lookups that miss here fall through to the base
 		// class registration.
 		L.BeginClass(typeof(YunvaIM.ImChannelMotifyResp), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImChannelMotifyResp));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("result", new LuaCSFunction(get_result), new LuaCSFunction(set_result));
-		L.RegVar("msg", new LuaCSFunction(get_msg), new LuaCSFunction(set_msg));
+		L.RegFunction("New", _CreateYunvaIM_ImChannelMotifyResp);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("result", get_result, set_result);
+		L.RegVar("msg", get_msg, set_msg);
 		// The Lua name is lower-case "wildcard" here and holds a list. ImChannelSendMsgResp uses
 		// "wildCard" and holds a string.
-		L.RegVar("wildcard", new LuaCSFunction(get_wildcard), new LuaCSFunction(set_wildcard));
+		L.RegVar("wildcard", get_wildcard, set_wildcard);
 		L.EndClass();
 	}
 

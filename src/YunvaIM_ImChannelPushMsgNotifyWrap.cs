@@ -9,12 +9,12 @@ public class YunvaIM_ImChannelPushMsgNotifyWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(YunvaIM.ImChannelPushMsgNotify), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImChannelPushMsgNotify));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.RegFunction("New", _CreateYunvaIM_ImChannelPushMsgNotify);
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		// Here type is a string. ImChannelSendMsgResp exposes type as an integer, so scripts
 		// cannot read the two the same way.
-		L.RegVar("type", new LuaCSFunction(get_type), new LuaCSFunction(set_type));
-		L.RegVar("data", new LuaCSFunction(get_data), new LuaCSFunction(set_data));
+		L.RegVar("type", get_type, set_type);
+		L.RegVar("data", get_data, set_data);
 		L.EndClass();
 	}
 

@@ -10,21 +10,21 @@ public class YunvaIM_ImChannelSendMsgRespWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(YunvaIM.ImChannelSendMsgResp), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImChannelSendMsgResp));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("result", new LuaCSFunction(get_result), new LuaCSFunction(set_result));
-		L.RegVar("msg", new LuaCSFunction(get_msg), new LuaCSFunction(set_msg));
-		L.RegVar("type", new LuaCSFunction(get_type), new LuaCSFunction(set_type));
+		L.RegFunction("New", _CreateYunvaIM_ImChannelSendMsgResp);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("result", get_result, set_result);
+		L.RegVar("msg", get_msg, set_msg);
+		L.RegVar("type", get_type, set_type);
 		// Case matters: this field is "wildCard" and holds a string. ImChannelMotifyResp uses
 		// "wildcard" and holds a list.
-		L.RegVar("wildCard", new LuaCSFunction(get_wildCard), new LuaCSFunction(set_wildCard));
-		L.RegVar("textMsg", new LuaCSFunction(get_textMsg), new LuaCSFunction(set_textMsg));
-		L.RegVar("url", new LuaCSFunction(get_url), new LuaCSFunction(set_url));
-		L.RegVar("voiceDurationTime", new LuaCSFunction(get_voiceDurationTime), new LuaCSFunction(set_voiceDurationTime));
-		L.RegVar("expand", new LuaCSFunction(get_expand), new LuaCSFunction(set_expand));
-		L.RegVar("shield", new LuaCSFunction(get_shield), new LuaCSFunction(set_shield));
-		L.RegVar("channel", new LuaCSFunction(get_channel), new LuaCSFunction(set_channel));
-		L.RegVar("flag", new LuaCSFunction(get_flag), new LuaCSFunction(set_flag));
+		L.RegVar("wildCard", get_wildCard, set_wildCard);
+		L.RegVar("textMsg", get_textMsg, set_textMsg);
+		L.RegVar("url", get_url, set_url);
+		L.RegVar("voiceDurationTime", get_voiceDurationTime, set_voiceDurationTime);
+		L.RegVar("expand", get_expand, set_expand);
+		L.RegVar("shield", get_shield, set_shield);
+		L.RegVar("channel", get_channel, set_channel);
+		L.RegVar("flag", get_flag, set_flag);
 		L.EndClass();
 	}
 

@@ -9,9 +9,9 @@ public class YunvaIM_ImChatFriendNotifyWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(YunvaIM.ImChatFriendNotify), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImChatFriendNotify));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("chatMsg", new LuaCSFunction(get_chatMsg), new LuaCSFunction(set_chatMsg));
+		L.RegFunction("New", _CreateYunvaIM_ImChatFriendNotify);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("chatMsg", get_chatMsg, set_chatMsg);
 		L.EndClass();
 	}
 

@@ -13,21 +13,21 @@ public class YunvaIM_ImGetThirdBindInfoRespWrap
 		// registered here. BeginClass must come before every RegFunction and RegVar, and EndClass
 		// must close the block.
 		L.BeginClass(typeof(YunvaIM.ImGetThirdBindInfoResp), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImGetThirdBindInfoResp));
+		L.RegFunction("New", _CreateYunvaIM_ImGetThirdBindInfoResp);
 		// Lets tostring() in Lua show the object's ToString result.
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
+		L.RegFunction("__tostring", ToLua.op_ToString);
 		// These strings are the names Lua scripts index, so renaming one breaks every script that
 		// uses the old name.
-		L.RegVar("result", new LuaCSFunction(get_result), new LuaCSFunction(set_result));
-		L.RegVar("msg", new LuaCSFunction(get_msg), new LuaCSFunction(set_msg));
-		L.RegVar("yunvaId", new LuaCSFunction(get_yunvaId), new LuaCSFunction(set_yunvaId));
-		L.RegVar("nickName", new LuaCSFunction(get_nickName), new LuaCSFunction(set_nickName));
-		L.RegVar("iconUrl", new LuaCSFunction(get_iconUrl), new LuaCSFunction(set_iconUrl));
-		L.RegVar("level", new LuaCSFunction(get_level), new LuaCSFunction(set_level));
-		L.RegVar("vip", new LuaCSFunction(get_vip), new LuaCSFunction(set_vip));
-		L.RegVar("ext", new LuaCSFunction(get_ext), new LuaCSFunction(set_ext));
-		L.RegVar("sex", new LuaCSFunction(get_sex), new LuaCSFunction(set_sex));
-		L.RegVar("uid", new LuaCSFunction(get_uid), new LuaCSFunction(set_uid));
+		L.RegVar("result", get_result, set_result);
+		L.RegVar("msg", get_msg, set_msg);
+		L.RegVar("yunvaId", get_yunvaId, set_yunvaId);
+		L.RegVar("nickName", get_nickName, set_nickName);
+		L.RegVar("iconUrl", get_iconUrl, set_iconUrl);
+		L.RegVar("level", get_level, set_level);
+		L.RegVar("vip", get_vip, set_vip);
+		L.RegVar("ext", get_ext, set_ext);
+		L.RegVar("sex", get_sex, set_sex);
+		L.RegVar("uid", get_uid, set_uid);
 		L.EndClass();
 	}
 

@@ -10,9 +10,9 @@ public class YunvaIM_ImNetStateNotifyWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(YunvaIM.ImNetStateNotify), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImNetStateNotify));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("netState", new LuaCSFunction(get_netState), new LuaCSFunction(set_netState));
+		L.RegFunction("New", _CreateYunvaIM_ImNetStateNotify);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("netState", get_netState, set_netState);
 		L.EndClass();
 	}
 

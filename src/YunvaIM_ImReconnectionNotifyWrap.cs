@@ -10,9 +10,9 @@ public class YunvaIM_ImReconnectionNotifyWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(YunvaIM.ImReconnectionNotify), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImReconnectionNotify));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("userid", new LuaCSFunction(get_userid), new LuaCSFunction(set_userid));
+		L.RegFunction("New", _CreateYunvaIM_ImReconnectionNotify);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("userid", get_userid, set_userid);
 		L.EndClass();
 	}
 

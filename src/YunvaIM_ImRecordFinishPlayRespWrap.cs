@@ -10,11 +10,11 @@ public class YunvaIM_ImRecordFinishPlayRespWrap
 	public static void Register(LuaState L)
 	{
 		L.BeginClass(typeof(YunvaIM.ImRecordFinishPlayResp), typeof(YunvaMsgBase), null);
-		L.RegFunction("New", new LuaCSFunction(_CreateYunvaIM_ImRecordFinishPlayResp));
-		L.RegFunction("__tostring", new LuaCSFunction(ToLua.op_ToString));
-		L.RegVar("result", new LuaCSFunction(get_result), new LuaCSFunction(set_result));
-		L.RegVar("describe", new LuaCSFunction(get_describe), new LuaCSFunction(set_describe));
-		L.RegVar("ext", new LuaCSFunction(get_ext), new LuaCSFunction(set_ext));
+		L.RegFunction("New", _CreateYunvaIM_ImRecordFinishPlayResp);
+		L.RegFunction("__tostring", ToLua.op_ToString);
+		L.RegVar("result", get_result, set_result);
+		L.RegVar("describe", get_describe, set_describe);
+		L.RegVar("ext", get_ext, set_ext);
 		L.EndClass();
 	}
 
