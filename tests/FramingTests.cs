@@ -3,7 +3,7 @@ using LuaFramework;
 using TinyNet;
 using Xunit;
 
-// The byte-order, framing and cipher calls that the network job rests on.
+// The byte-order, framing and cipher calls that the network code rests on.
 public class FramingTests
 {
     [Fact]
