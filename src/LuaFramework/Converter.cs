@@ -156,9 +156,9 @@ namespace LuaFramework
         private static double swapByteOrder(double value)
         {
             // Reverses all 8 bytes of the IEEE 754 form, not the numeric value.
-            byte[] Buffer = BitConverter.GetBytes(value);
-            Array.Reverse(Buffer, 0, Buffer.Length);//байты в обратном порядке
-            return BitConverter.ToDouble(Buffer, 0);
+            byte[] bytes = BitConverter.GetBytes(value);
+            Array.Reverse(bytes, 0, bytes.Length);//байты в обратном порядке
+            return BitConverter.ToDouble(bytes, 0);
         }
     }
 }
